@@ -38,6 +38,7 @@ sesver.SetActive(true);
 		// Build index of this scene; NextLevel loads index + 1, so levels must sit in consecutive
 		// build order.
 		levelstate = Application.loadedLevel;
+		PlayerPrefs.SetInt("deger", PlayerPrefs.GetInt("deger") + 1);
 		D.enabled = true;
 		R.enabled= false;
 		gas.enabled = true;
@@ -68,7 +69,7 @@ public void Restart (){
 }
 
 public void MenuLevel(){
-	
+	Application.LoadLevel ("levelmenu");
 }
 
 public void SeSver(){

@@ -40,8 +40,8 @@ public class menucontrol : MonoBehaviour {
 	}
 	public void sesazalt()
 	{
-		PlayerPrefs.SetInt("Sesacik" , 1);
-		PlayerPrefs.SetInt("Seskapali" , 0);
+		PlayerPrefs.SetInt("Sesacik" , 0);
+		PlayerPrefs.SetInt("Seskapali" , 1);
 		// Muting goes through the global listener volume, and the two flags are always written as
 		// an opposite pair.
 		AudioListener.volume = 0;
@@ -50,8 +50,8 @@ public class menucontrol : MonoBehaviour {
 
 	public void sesver()
 	{
-		PlayerPrefs.SetInt("Sesacik" , 0);
-		PlayerPrefs.SetInt("Seskapali" , 1);
+		PlayerPrefs.SetInt("Sesacik" , 1);
+		PlayerPrefs.SetInt("Seskapali" , 0);
 		AudioListener.volume = 1;
 		
 	}
