@@ -39,8 +39,9 @@ public class Engine {
 	}
 
 	public void Click( string button ) {
-		var script = scripts.FirstOrDefault(s => s.GetType().GetMethod(button, Buttons) != null);
-		if (script != null) script.GetType().GetMethod(button, Buttons).Invoke(script, null);
+		var handler = scripts.Select(script => (script, method: script.GetType().GetMethod(button, Buttons)))
+			.FirstOrDefault(found => found.method != null);
+		if (handler.method != null) handler.method.Invoke(handler.script, null);
 		// The level select's buttons, one a build index.
 		else if (Application.loadedLevel == 2 && int.TryParse(button, out var level)) Application.LoadLevel(level);
 		else {
