@@ -59,7 +59,7 @@ public class PathExTests {
 	[Fact]
 	public void GetPath_of_a_special_folder_and_the_throw_for_none() {
 		Assert.Equal(Application.dataPath, PathEx.GetPath(PathEx.Special.Asset));
-		Assert.Equal(Environment.CurrentDirectory, PathEx.GetPath(PathEx.Special.AssetDatabase));
+		Assert.Equal(Environment.CurrentDirectory.Replace(System.IO.Path.DirectorySeparatorChar, '/'), PathEx.GetPath(PathEx.Special.AssetDatabase));
 		Assert.Throws<Exception>(() => PathEx.GetPath(default(PathEx.Special)));
 	}
 
@@ -87,7 +87,7 @@ public class PathExTests {
 		Assert.Equal("a/b", PathEx.GetCommon("a/b/c", "a/b/d"));
 		Assert.Equal("a", PathEx.GetCommon("a/b", "a"));
 		Assert.Equal("a", PathEx.GetCommon(new[] { "a/b/c", "a/b/d", "a/x" }));
-		// A pair that shares nothing empties the result, and the next path seeds it again.
-		Assert.Equal("x/z", PathEx.GetCommon(new[] { "a/b", "x/y", "x/z" }));
+		// A pair that shares nothing leaves nothing common to all the paths.
+		Assert.Equal(string.Empty, PathEx.GetCommon(new[] { "a/b", "x/y", "x/z" }));
 	}
 }

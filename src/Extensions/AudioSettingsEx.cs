@@ -99,7 +99,7 @@ namespace Extensions
 		}
 
 
-		public const string PlatformDelimiter	= "/";
+		public static readonly string PlatformDelimiter	= Path.DirectorySeparatorChar.ToString();
 		public const string UnityDelimiter		= "/";
 		public const string ParentDirectory		= "..";
 		public static readonly string RootPath;
@@ -243,12 +243,11 @@ namespace Extensions
 			return parentPath;
 		}
 		public static string[] GetCommon( string[][] paths ) {
-			var parentDirectory	= new string[0];
+			var parentDirectory	= paths.FirstOrDefault() ?? new string[0];
 			foreach (var path in paths) {
-				// The first non-empty path seeds the result. If a later pair shares no segment,
-				// the result becomes empty and the next path seeds again. An empty input returns
-				// zero segments.
-				parentDirectory = parentDirectory.Length == 0 ? path : GetCommon(parentDirectory, path);
+				// The first path seeds the result and each path narrows it, so a pair that shares no
+				// segment leaves it empty. An empty input returns zero segments.
+				parentDirectory = GetCommon(parentDirectory, path);
 			}
 			return parentDirectory;
 		}
